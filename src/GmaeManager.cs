@@ -1,6 +1,14 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
+public enum GameState
+{
+    InGame,
+    PouseGame,
+    GameOver,
+    InCotScene,
+}
+
 /// <summary>
 /// Holds the game state; only InGame and PouseGame change Time.timeScale.
 /// </summary>

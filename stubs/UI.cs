@@ -1,0 +1,8 @@
+// Stand-in for the engine's UI text, which is not here (shared/ENGINE.md).
+namespace UnityEngine.UI
+{
+    public class Text : Behaviour
+    {
+        public string text { get; set; } = "";
+    }
+}
