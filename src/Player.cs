@@ -62,7 +62,7 @@ public class Player : MonoBehaviour
         }
         if (CurrentState == state.normal)
         {
-            if (_GameManager.CurrentState == GameState.normal)
+            if (_GameManager.CurrentState == GameState.InGame)
             {
                 // Clicks are ignored after an interaction sets DontMove, until the animator is
                 // back in Idle.
@@ -177,7 +177,7 @@ public class Player : MonoBehaviour
         // This mirrors the normal branch but drives Walk_Light and Run_light instead.
         if (CurrentState == state.light)
         {
-            if (_GameManager.CurrentState == GameState.normal)
+            if (_GameManager.CurrentState == GameState.InGame)
             {
                 if (_Animator.GetCurrentAnimatorStateInfo(0).IsName("Idle"))
                 {
@@ -282,7 +282,7 @@ public class Player : MonoBehaviour
             {
                 _Animator.SetBool("RunFast", true);
             }
-            if(_GameManager.CurrentState == GameState.normal)
+            if(_GameManager.CurrentState == GameState.InGame)
             {
                 // Auto-run moves right in world space at SpeedFast, whatever the facing.
                 gameObject.transform.position += new Vector3(1, 0, 0 ) *SpeedFast * Time.deltaTime;

@@ -40,13 +40,13 @@ public class Player1 : MonoBehaviour
 
     void Update()
     {
-        if (_GameManager.CurrentState == GameState.normal)
+        if (_GameManager.CurrentState == GameState.InGame)
         {
             if (_Animator.GetCurrentAnimatorStateInfo(0).IsName("Idle"))
             {
                 DontMove = false;
             }
-            // A click is accepted only in the normal game state and once the Idle animation has
+            // A click is accepted only in the InGame state and once the Idle animation has
             // cleared DontMove.
             if (Input.GetMouseButtonDown(0) && DontMove == false)
             {

@@ -18,7 +18,7 @@ public class amozesh : MonoBehaviour
         if (other.tag == "Player")
         {
             // Setting InCotScene stops the player's movement, because Player only acts in the
-            // normal state.
+            // InGame state.
             _GameManager.CurrentState = GameState.InCotScene;
             Amoz.SetActive(true);
             // Disabling the trigger makes it fire only once per scene load.

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -47,6 +48,42 @@ public abstract class GameTest : IDisposable
         box.size = new Vector2(width, height);
         box.isTrigger = trigger;
         return box;
+    }
+
+    protected GmaeManager Manager;
+    protected GetDialog Dialog;
+    protected GetKey Keys;
+    protected Player Hero;
+
+    /// <summary>A level as the game's scenes hold it: manager, dialog box, inventory of two keys, hero.</summary>
+    protected void Level()
+    {
+        Manager = Add<GmaeManager>("GameManager");
+        Manager.PouseMeno = Obj("PauseMenu", active: false);
+        Dialog = Add<GetDialog>("Dialog");
+        Dialog.DialogBox = Obj("DialogBox", active: false);
+        Dialog.TxtBox = Obj("Line").AddComponent<Text>();
+        Keys = Add<GetKey>("Inventory");
+        Keys.Key = new[] { Obj("Key0", active: false), Obj("Key1", active: false) };
+        Keys.ImgEnable = new[] { Obj("Selected0", active: false), Obj("Selected1", active: false) };
+        Keys.txt = new[] { Obj("Label0", active: false), Obj("Label1", active: false) };
+        Keys.KeyEnabled = new bool[2];
+        var hero = Obj("Hero", tag: "Player");
+        hero.AddComponent<Animator>();
+        hero.AddComponent<AudioSource>();
+        Box(hero, 1, 2, false);
+        Hero = hero.AddComponent<Player>();
+        Hero.Speed = 2;
+        Hero.RunSpeed = 4;
+        Hero.MinYtouch = 0;
+        Hero.MaxYtoch = 2;
+        Hero.Dialog = new[] { "Not this one." };
+    }
+
+    protected static void Click(float x, float y)
+    {
+        Input.Click(new Vector2(x, y));
+        Engine.Step(0.02);
     }
 
     protected static Animator Anim(string name) => Obj(name).AddComponent<Animator>();
