@@ -58,6 +58,16 @@ public abstract class GameTest : IDisposable
     /// <summary>A level as the game's scenes hold it: manager, dialog box, inventory of two keys, hero.</summary>
     protected void Level()
     {
+        Hero = LevelWith<Player>();
+        Hero.Speed = 2;
+        Hero.RunSpeed = 4;
+        Hero.MinYtouch = 0;
+        Hero.MaxYtoch = 2;
+        Hero.Dialog = new[] { "Not this one." };
+    }
+
+    protected T LevelWith<T>() where T : MonoBehaviour, new()
+    {
         Manager = Add<GmaeManager>("GameManager");
         Manager.PouseMeno = Obj("PauseMenu", active: false);
         Dialog = Add<GetDialog>("Dialog");
@@ -72,13 +82,18 @@ public abstract class GameTest : IDisposable
         hero.AddComponent<Animator>();
         hero.AddComponent<AudioSource>();
         Box(hero, 1, 2, false);
-        Hero = hero.AddComponent<Player>();
-        Hero.Speed = 2;
-        Hero.RunSpeed = 4;
-        Hero.MinYtouch = 0;
-        Hero.MaxYtoch = 2;
-        Hero.Dialog = new[] { "Not this one." };
+        return hero.AddComponent<T>();
     }
+
+    /// <summary>Something the hero can walk to and click: a trigger box with its tag.</summary>
+    protected static T Thing<T>(string name, float x, float y, string tag) where T : Component, new()
+    {
+        var o = Obj(name, x, y, tag);
+        Box(o, 1, 2, true);
+        return o.AddComponent<T>();
+    }
+
+    protected string Line => Dialog.DialogBox.activeSelf ? Dialog.TxtBox.text : null;
 
     protected static void Click(float x, float y)
     {
