@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -100,6 +101,55 @@ public abstract class GameTest : IDisposable
         Input.Click(new Vector2(x, y));
         Engine.Step(0.02);
     }
+
+    protected static GameObject Walker(float x = -5)
+    {
+        var player = Obj("Hero", x, 0, "Player");
+        Box(player, 1, 2, false);
+        return player;
+    }
+
+    protected static void Enter(GameObject player, float x)
+    {
+        player.transform.position = new Vector3(x, 0, 0);
+        Engine.Step(0.02);
+    }
+
+    protected GmaeManager Managed()
+    {
+        Manager = Add<GmaeManager>("GameManager");
+        Manager.PouseMeno = Obj("PauseMenu", active: false);
+        return Manager;
+    }
+
+    /// <summary>
+    /// A scripted object as the scenes hold them: a trigger box, an Animator and an AudioSource, and
+    /// each unset public object field given its own object (hidden), animator or clip.
+    /// </summary>
+    protected static T Scripted<T>(string name, float x = 0, bool active = true) where T : MonoBehaviour, new()
+    {
+        var o = Obj(name, x, 0);
+        Box(o, 1, 2, true);
+        o.AddComponent<Animator>();
+        o.AddComponent<AudioSource>();
+        var b = o.AddComponent<T>();
+        foreach (var f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            var t = f.FieldType;
+            object value = t == typeof(GameObject) ? Obj(f.Name, active: false)
+                : t == typeof(GameObject[]) ? new[] { Obj(f.Name + "0", active: false), Obj(f.Name + "1", active: false), Obj(f.Name + "2", active: false) }
+                : t == typeof(Animator) ? Anim(f.Name)
+                : t == typeof(AudioClip) ? new AudioClip { name = f.Name }
+                : t == typeof(AudioSource) ? Obj(f.Name).AddComponent<AudioSource>()
+                : null;
+            if (value != null && f.GetValue(b) == null)
+                f.SetValue(b, value);
+        }
+        o.SetActive(active);
+        return b;
+    }
+
+    protected bool Said(string line) => Output.ToString().Contains(line);
 
     protected static Animator Anim(string name) => Obj(name).AddComponent<Animator>();
 

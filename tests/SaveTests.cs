@@ -4,19 +4,6 @@ using Xunit;
 
 public class SaveTests : GameTest
 {
-    GameObject Walker()
-    {
-        var player = Obj("Hero", -5, 0, "Player");
-        Box(player, 1, 2, false);
-        return player;
-    }
-
-    static void Enter(GameObject player, float x)
-    {
-        player.transform.position = new Vector3(x, 0, 0);
-        Engine.Step(0.02);
-    }
-
     /// <summary>Loads a scene that the builder makes, and wakes it.</summary>
     static void Load(System.Action build)
     {
