@@ -28,7 +28,7 @@ public class EnemyTests : GameTest
         Assert.Equal(-12, far.transform.position.x);
         Assert.Equal(20, watcher.transform.position.y);
         Engine.Run(2);
-        Assert.InRange(Vector3.Distance(ghoul.transform.position, Vector3.zero), 2.9f, 3f);
+        Assert.InRange(Vector3.Distance(ghoul.transform.position, new Vector3(0, 0, 0)), 2.9f, 3f);
 
         Manager.GetState(GameState.GameOver);
         Engine.Step(0.02);
