@@ -105,10 +105,7 @@ public class CutsceneTests : GameTest
             Engine.Step(0);
             Enter(player, 0);
             Assert.Equal(GameState.InCotScene, State);
-            Engine.Run(seconds - 0.1);
-            Assert.Null(Scene);
-            Engine.Run(0.2);
-            Assert.Equal(scene, Scene);
+            LoadsAfter(seconds, scene);
         }
     }
 
@@ -157,10 +154,7 @@ public class CutsceneTests : GameTest
         Enter(player, 0);
         Click(0, 0);
         Assert.True(pc.Power.activeSelf);
-        Engine.Run(24.9);
-        Assert.Null(Scene);
-        Engine.Run(0.2);
-        Assert.Equal("Zendan_4", Scene);
+        LoadsAfter(25, "Zendan_4");
 
         Engine.Reset();
         Managed();

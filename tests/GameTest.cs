@@ -149,6 +149,15 @@ public abstract class GameTest : IDisposable
         return b;
     }
 
+    /// <summary>The scene is still unchanged a frame before seconds have passed, and loaded just after.</summary>
+    protected static void LoadsAfter(double seconds, string scene)
+    {
+        Engine.Run(seconds - 0.1);
+        Assert.Null(Scene);
+        Engine.Run(0.2);
+        Assert.Equal(scene, Scene);
+    }
+
     protected bool Said(string line) => Output.ToString().Contains(line);
 
     protected static Animator Anim(string name) => Obj(name).AddComponent<Animator>();

@@ -3,7 +3,7 @@ using Xunit;
 
 public class TimedSceneTests : GameTest
 {
-    string LoadsAfter<T>(double seconds) where T : MonoBehaviour, new()
+    void TimerLoads<T>(double seconds, string scene) where T : MonoBehaviour, new()
     {
         Engine.Reset();
         Add<T>("timer");
@@ -12,17 +12,14 @@ public class TimedSceneTests : GameTest
         Engine.Run(40);
         Assert.Null(Scene);
         Time.timeScale = 1;
-        Engine.Run(seconds - 0.1);
-        Assert.Null(Scene);
-        Engine.Run(0.2);
-        return Scene;
+        LoadsAfter(seconds, scene);
     }
 
     [Fact]
     public void Job17_TimedSceneChanges_LoadOnTimeAndHoldWhilePaused()
     {
-        Assert.Equal("Scene_2", LoadsAfter<mover>(10.5));
-        Assert.Equal("Maze_azmayshgah_4", LoadsAfter<LoadS>(18.5));
-        Assert.Equal("Zendan_3", LoadsAfter<time>(31.5));
+        TimerLoads<mover>(10.5, "Scene_2");
+        TimerLoads<LoadS>(18.5, "Maze_azmayshgah_4");
+        TimerLoads<time>(31.5, "Zendan_3");
     }
 }
