@@ -36,7 +36,7 @@ public class Ebany1 : MonoBehaviour
         {
             Vector2 direction = player.position - transform.position;
             float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg + 180;
-            // Unlike Ebany, 90 to 180 also sets FacingRight false, so only 180 to 260 turns it
+            // Unlike Ebany, 90 to 180 (the player lower right) is handled too and turns it
             // right. Exact boundaries keep the current facing. With the player 2 left and 1 below,
             // the angle is about 27, so FacingRight becomes false.
             if (angle > 0 && angle < 90)
@@ -55,7 +55,7 @@ public class Ebany1 : MonoBehaviour
             }
             else if (angle > 90 && angle < 180)
             {
-                if (FacingRight == true)
+                if (FacingRight == false)
                 {
                     flip();
                 }

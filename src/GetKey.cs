@@ -11,7 +11,7 @@ public class GetKey : MonoBehaviour
     public bool[] KeyEnabled;
 
     /// <summary>
-    /// Clears every selection, then selects Number; ImgEnable and KeyEnabled need at least
+    /// Clears every selection, then selects Number; ImgEnable, txt and KeyEnabled need at least
     /// Key.Length entries.
     /// </summary>
     public void Enable(int Number)
@@ -23,11 +23,13 @@ public class GetKey : MonoBehaviour
             {
                 ImgEnable[a].SetActive(false);
             }
+            txt[a].SetActive(false);
             KeyEnabled[a] = false;
         }
         txt[Number].SetActive(true);
-        // After one second, Text hides the entry keyNumberPressed names at that moment, which is
-        // the latest selection.
+        // An earlier selection's timer is stopped; after one second, Text hides the entry
+        // keyNumberPressed names at that moment, which is the latest selection.
+        StopCoroutine("Text");
         StartCoroutine("Text");
         ImgEnable[Number].SetActive(true);
         KeyEnabled[Number] = true;

@@ -38,6 +38,7 @@ public class UseKey : MonoBehaviour
             gameObject.SetActive(false);
             OpenDoor.SetActive(true);
             _Getkey.Key[Number].SetActive(false);
+            _Getkey.Disable();
             if (HaveSave)
             {
                 // Save is the checkpoint that the main menu's Continue reads.

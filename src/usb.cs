@@ -36,6 +36,7 @@ public class usb : MonoBehaviour
             NextLevel.SetActive(true);
             gameObject.SetActive(false);
             _Getkey.Key[Number].SetActive(false);
+            _Getkey.Disable();
             if (HaveSave)
             {
                 PlayerPrefs.SetInt("Save", NumberSave);

@@ -12,6 +12,7 @@ public class EnemyTests : GameTest
         ghoul.transform.position = new Vector3(6, 1, 0);
         ghoul.T_enamy = true;
         var far = Scripted<Ebany1>("FarGhoul", -12);
+        far.transform.position = new Vector3(-12, 2, 0);
         far.GetComponent<AudioSource>().clip = new AudioClip { name = "attack" };
         var watcher = Scripted<hosh>("Watcher", 0);
         watcher.transform.position = new Vector3(0, 20, 0);
@@ -26,6 +27,7 @@ public class EnemyTests : GameTest
         Assert.True(ghoul.anim.GetBool("iswalk"));
         Assert.True(far.GetComponent<AudioSource>().isPlaying);
         Assert.Equal(-12, far.transform.position.x);
+        Assert.Equal(1, far.transform.localScale.x);
         Assert.Equal(20, watcher.transform.position.y);
         Engine.Run(2);
         Assert.InRange(Vector3.Distance(ghoul.transform.position, new Vector3(0, 0, 0)), 2.9f, 3f);

@@ -176,13 +176,16 @@ public class HeroTests : GameTest
         Level();
         Engine.Step(0);
         Keys.Enable(0);
+        Engine.Run(0.4);
         Keys.Enable(1);
         Assert.Equal(new[] { false, true }, Keys.KeyEnabled);
         Assert.False(Keys.ImgEnable[0].activeSelf);
+        Assert.False(Keys.txt[0].activeSelf);
         Assert.True(Keys.ImgEnable[1].activeSelf);
-        Assert.True(Keys.txt[1].activeSelf);
         Assert.Equal(1, Keys.keyNumberPressed);
-        Engine.Run(1.1);
+        Engine.Run(0.9);
+        Assert.True(Keys.txt[1].activeSelf);
+        Engine.Run(0.2);
         Assert.False(Keys.txt[1].activeSelf);
         Keys.Disable();
         Assert.False(Keys.keyPressed);
@@ -231,6 +234,7 @@ public class HeroTests : GameTest
         Assert.False(Keys.Key[0].activeSelf);
         Assert.Equal(3, PlayerPrefs.GetInt("Save"));
         Assert.Equal("It opens.", Line);
+        Assert.False(Keys.keyPressed || Keys.KeyEnabled[0] || Keys.ImgEnable[0].activeSelf);
     }
 
     [Fact]
@@ -254,6 +258,7 @@ public class HeroTests : GameTest
         Assert.True(lock1.NextLevel.activeSelf);
         Assert.False(lock1.gameObject.activeSelf);
         Assert.False(Keys.Key[0].activeSelf);
+        Assert.False(Keys.keyPressed || Keys.KeyEnabled[0] || Keys.ImgEnable[0].activeSelf);
         Assert.Equal(4, PlayerPrefs.GetInt("Save"));
     }
 }
