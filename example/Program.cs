@@ -1,5 +1,5 @@
 // The start. In its engine the game is started by scene files and by the engine that runs them;
-// here this program plays that part through the host calls of shared/ENGINE.md. It builds the
+// here this program plays that part through the stand-in's host calls. It builds the
 // main menu "Menu" and the level "Maze_azmayshgah_4" when they load (any other scene loads
 // empty), then reads commands from standard input to the end:
 //   click X Y | press KEY | wait SECONDS | button OBJECT METHOD [ARG]
@@ -209,5 +209,16 @@ static class Program
         save.HaveSave = true;
 
         Box(Obj("Wall", 20, 0, "wall"), 1, 4, false);
+
+        // The game's checkpoint restore, as the level's inspector sets it: slot 1 puts the hero at
+        // the checkpoint, with the cell door open and the rusty key gone.
+        var restore = Obj("Save").AddComponent<Save>();
+        restore.NumberSave = new bool[13];
+        restore.NumberSave[0] = true;
+        restore.XposP = true;
+        restore.Xpos = 15;
+        restore.Player = heroObject;
+        restore.EnableObjects = new[] { door.OpenDoor };
+        restore.DesibelObjects = new[] { doorObject, keyObject };
     }
 }

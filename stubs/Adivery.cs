@@ -1,4 +1,4 @@
-// Stand-in for the ad SDK, which is not here and reaches no ad network (shared/ENGINE.md): a
+// Stand-in for the ad SDK, which is not here and reaches no ad network: a
 // placement is ready as soon as it is prepared, and what is shown is a console line.
 using System;
 using System.Collections.Generic;

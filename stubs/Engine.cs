@@ -1,5 +1,5 @@
-// Stand-in for the 2D game engine, which is not here: objects, components and the host's frame
-// (shared/ENGINE.md). No rendering, no forces, no real audio.
+// Stand-in for the 2D game engine, which is not here: objects, components and the host's frame.
+// No rendering, no forces, no real audio.
 using System;
 using System.Collections;
 using System.Collections.Generic;

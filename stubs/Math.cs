@@ -1,4 +1,4 @@
-// Stand-in for the engine's vector and math types, which are not here (shared/ENGINE.md).
+// Stand-in for the engine's vector and math types, which are not here.
 using System;
 
 namespace UnityEngine

@@ -1,4 +1,4 @@
-// Stand-in for the engine's parts, which are not here (shared/ENGINE.md): transforms, colliders,
+// Stand-in for the engine's parts, which are not here: transforms, colliders,
 // animators, audio, input, time, PlayerPrefs. What a player would see or hear is a console line.
 using System;
 using System.Collections.Generic;

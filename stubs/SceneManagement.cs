@@ -1,4 +1,4 @@
-// Stand-in for the engine's scene manager, which is not here (shared/ENGINE.md): a load asked for
+// Stand-in for the engine's scene manager, which is not here: a load asked for
 // during a step happens at the end of that step.
 using System;
 

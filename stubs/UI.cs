@@ -1,4 +1,4 @@
-// Stand-in for the engine's UI text, which is not here (shared/ENGINE.md).
+// Stand-in for the engine's UI text, which is not here.
 namespace UnityEngine.UI
 {
     public class Text : Behaviour
