@@ -32,8 +32,8 @@ public class Ebany : MonoBehaviour
                 // the player 2 left and 1 below, atan2 gives about -153, plus 180 is about 27, so
                 // FacingRight becomes false.
                 float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg + 180;
-                // Angles outside the three ranges, including exactly 180 and 360, keep the current
-                // facing.
+                // Angles outside the four ranges, including exactly 90, 180 and 360, keep the
+                // current facing.
                 if (angle > 0 && angle < 90)
                 {
                     if (FacingRight == true)
@@ -48,6 +48,13 @@ public class Ebany : MonoBehaviour
                         flip();
                     }
                 }
+                else if (angle > 90 && angle < 180)
+                {
+                    if (FacingRight == false)
+                    {
+                        flip();
+                    }
+                }
                 else if (angle > 270 && angle < 360)
                 {
                     if (FacingRight == true)
@@ -55,7 +62,9 @@ public class Ebany : MonoBehaviour
                         flip();
                     }
                 }
-                // At exactly minDist, both this block and the next run in the same frame.
+                // iswalk is on only in a frame where the enemy walks. At exactly minDist, both
+                // this block and the next run in the same frame.
+                anim.SetBool("iswalk", false);
                 if (Vector3.Distance(transform.position, player.position) <= maxDist && Vector3.Distance(transform.position, player.position) >= minDist)
                 {
                     anim.SetBool("iswalk", true);

@@ -36,8 +36,8 @@ public class Ebany1 : MonoBehaviour
         {
             Vector2 direction = player.position - transform.position;
             float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg + 180;
-            // Unlike Ebany, 90 to 180 (the player lower right) is handled too and turns it
-            // right. Exact boundaries keep the current facing. With the player 2 left and 1 below,
+            // As in Ebany, 90 to 180 (the player lower right) turns it right. Exact boundaries
+            // keep the current facing. With the player 2 left and 1 below,
             // the angle is about 27, so FacingRight becomes false.
             if (angle > 0 && angle < 90)
             {
@@ -67,9 +67,11 @@ public class Ebany1 : MonoBehaviour
                     flip();
                 }
             }
+            // move and iswalk are on only in a frame where the enemy walks.
+            move = false;
+            anim.SetBool("iswalk", false);
             if (Vector3.Distance(transform.position, player.position) <= maxDist && Vector3.Distance(transform.position, player.position) >= minDist)
             {
-                // This class never clears move or iswalk once set.
                 move = true;
                 anim.SetBool("iswalk", true);
                 Move();
@@ -81,10 +83,13 @@ public class Ebany1 : MonoBehaviour
             }
             if (Vector3.Distance(transform.position, player.position) > maxDist)
             {
-                // Runs every frame while beyond maxDist; AudioSource.Play restarts the clip on
-                // each call.
-                AttackSourse.Play();
-                print("ok");
+                // AudioSource.Play restarts the clip on each call, so it is started only when it
+                // is not already playing.
+                if (!AttackSourse.isPlaying)
+                {
+                    AttackSourse.Play();
+                    print("ok");
+                }
                 
             }
         }

@@ -31,8 +31,8 @@ public class hosh : MonoBehaviour
         {
             Vector2 direction = player.position - transform.position;
             float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg + 180;
-            // Uses the same ranges as Ebany: 0 to 90 and 270 to 360 set FacingRight false, 180 to
-            // 260 sets it true, and other angles keep it.
+            // Uses the same ranges as Ebany: 0 to 90 and 270 to 360 set FacingRight false, 90 to
+            // 180 and 180 to 260 set it true, and other angles keep it.
             if (angle > 0 && angle < 90)
             {
                 if (FacingRight == true)
@@ -47,6 +47,13 @@ public class hosh : MonoBehaviour
                     flip();
                 }
             }
+            else if (angle > 90 && angle < 180)
+            {
+                if (FacingRight == false)
+                {
+                    flip();
+                }
+            }
             else if (angle > 270 && angle < 360)
             {
                 if (FacingRight == true)
@@ -54,7 +61,9 @@ public class hosh : MonoBehaviour
                     flip();
                 }
             }
-            // Walks only between minDist and maxDist; this class never clears iswalk or move.
+            // Walks only between minDist and maxDist; iswalk and move are on only in such a frame.
+            move = false;
+            anim.SetBool("iswalk", false);
             if (Vector3.Distance(transform.position, player.position) <= maxDist && Vector3.Distance(transform.position, player.position) >= minDist)
             {
                 move = true;

@@ -146,10 +146,10 @@ namespace UnityEngine
             Console.WriteLine(name + " sounds " + oneShot?.name);
         }
 
+        /// <summary>Starts its clip from the beginning, as the engine does, even when it is playing.</summary>
         public void Play()
         {
-            if (!isPlaying)
-                Console.WriteLine(name + " sounds " + clip?.name);
+            Console.WriteLine(name + " sounds " + clip?.name);
             isPlaying = true;
         }
 

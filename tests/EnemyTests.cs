@@ -7,7 +7,7 @@ public class EnemyTests : GameTest
     public void Job13_EnemiesChaseBetweenTheirDistancesInGameOnly()
     {
         Managed().GetState(GameState.InCotScene);
-        Walker(0);
+        var player = Walker(0);
         var ghoul = Scripted<Ebany>("Ghoul", 6);
         ghoul.transform.position = new Vector3(6, 1, 0);
         ghoul.T_enamy = true;
@@ -15,7 +15,7 @@ public class EnemyTests : GameTest
         far.transform.position = new Vector3(-12, 2, 0);
         far.GetComponent<AudioSource>().clip = new AudioClip { name = "attack" };
         var watcher = Scripted<hosh>("Watcher", 0);
-        watcher.transform.position = new Vector3(0, 20, 0);
+        watcher.transform.position = new Vector3(4, 20, 0);
         Engine.Step(0);
         Engine.Run(0.5);
         Assert.Equal(6, ghoul.transform.position.x);
@@ -31,6 +31,12 @@ public class EnemyTests : GameTest
         Assert.Equal(20, watcher.transform.position.y);
         Engine.Run(2);
         Assert.InRange(Vector3.Distance(ghoul.transform.position, new Vector3(0, 0, 0)), 2.9f, 3f);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Output.ToString(), "FarGhoul sounds attack"));
+        Assert.Equal(-1, watcher.transform.localScale.x);
+        player.transform.position = new Vector3(8, 0, 0);
+        Engine.Step(0.02);
+        Assert.Equal(1, ghoul.transform.localScale.x);
+        Assert.Equal(1, watcher.transform.localScale.x);
 
         Manager.GetState(GameState.GameOver);
         Engine.Step(0.02);
