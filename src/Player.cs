@@ -70,7 +70,7 @@ public class Player : MonoBehaviour
                 {
                     DontMove = false;
                 }
-                if (Input.GetMouseButtonDown(0) && DontMove == false)
+                if (Input.GetMouseButtonDown(0) && DontMove == false && !ClickOnUI())
                 {
                     var ClickPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                     Target = new Vector2(ClickPosition.x, ClickPosition.y);
@@ -183,7 +183,7 @@ public class Player : MonoBehaviour
                 {
                     DontMove = false;
                 }
-                if (Input.GetMouseButtonDown(0) && DontMove == false)
+                if (Input.GetMouseButtonDown(0) && DontMove == false && !ClickOnUI())
                 {
                     var ClickPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                     Target = new Vector2(ClickPosition.x, ClickPosition.y);
@@ -398,6 +398,15 @@ public class Player : MonoBehaviour
         // Stopping first restarts the display timer instead of running two overlapping coroutines.
         _GetDialog.StopCoroutine("ShowDialog");
         _GetDialog.StartCoroutine("ShowDialog");
+    }
+
+    /// <summary>
+    /// A click on a UI-tagged collider is left to the UI: the hero keeps its target and its walk.
+    /// </summary>
+    bool ClickOnUI()
+    {
+        RaycastHit2D UIHit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero, 0.1f);
+        return UIHit && UIHit.transform.tag == "UI";
     }
 
     private void OnTriggerEnter2D(Collider2D other)

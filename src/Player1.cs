@@ -46,9 +46,9 @@ public class Player1 : MonoBehaviour
             {
                 DontMove = false;
             }
-            // A click is accepted only in the InGame state and once the Idle animation has
-            // cleared DontMove.
-            if (Input.GetMouseButtonDown(0) && DontMove == false)
+            // A click is accepted only in the InGame state, once the Idle animation has
+            // cleared DontMove, and off UI-tagged colliders.
+            if (Input.GetMouseButtonDown(0) && DontMove == false && !ClickOnUI())
             {
                 var ClickPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 Target = new Vector2(ClickPosition.x, ClickPosition.y);
@@ -231,6 +231,15 @@ public class Player1 : MonoBehaviour
         }
         _GetDialog.StopCoroutine("ShowDialog");
         _GetDialog.StartCoroutine("ShowDialog");
+    }
+
+    /// <summary>
+    /// A click on a UI-tagged collider is left to the UI: the hero keeps its target and its walk.
+    /// </summary>
+    bool ClickOnUI()
+    {
+        RaycastHit2D UIHit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero, 0.1f);
+        return UIHit && UIHit.transform.tag == "UI";
     }
 
     private void OnTriggerEnter2D(Collider2D other)

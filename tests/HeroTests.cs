@@ -30,6 +30,10 @@ public class HeroTests : GameTest
         Assert.InRange(X, 5, 5.1f);
         Assert.False(Hero.Move);
         Assert.False(HeroAnim.GetBool("walk"));
+        Box(Obj("Button", -3, 3, "UI"), 1, 1, true);
+        Click(-3, 3);
+        Assert.Equal(1, Hero.transform.localScale.x);
+        Assert.Equal(5, Hero.Target.x);
 
         Keys.Enable(1);
         Click(-5, 0);
@@ -46,9 +50,12 @@ public class HeroTests : GameTest
     {
         Level();
         Hero.LightOn = true;
+        Box(Obj("Button", -3, 3, "UI"), 1, 1, true);
         Engine.Step(0);
         Click(5, 0);
         Assert.True(HeroAnim.GetBool("Walk_Light"));
+        Click(-3, 3);
+        Assert.False(HeroAnim.GetBool("Run_light"));
         Click(5, 0);
         Assert.True(HeroAnim.GetBool("Run_light"));
         Assert.False(HeroAnim.GetBool("walk"));
@@ -77,8 +84,12 @@ public class HeroTests : GameTest
         hero.MaxYtoch = 2;
         var key = Thing<SendKey>("Key", 4, 1, "key");
         key.haveKeyDG = new string[0];
+        Box(Obj("Button", -3, 3, "UI"), 1, 1, true);
         Engine.Step(0);
         Click(4, 1);
+        Click(-3, 3);
+        Assert.False(hero.GetComponent<Animator>().GetBool("Run"));
+        Assert.Equal(1, hero.transform.localScale.x);
         Click(4, 1);
         Assert.True(hero.GetComponent<Animator>().GetBool("Run"));
         Engine.Run(1.5);
