@@ -104,8 +104,8 @@ public class Cot_End : MonoBehaviour
     private void OnTriggerStay2D(Collider2D other) 
     {
         // OnTriggerStay2D sets t_cot true on every physics step while the Player-tagged collider
-        // is inside. Clicks start End only then.
-        if(other.tag == "Player")
+        // is inside in InGame, so End's InCotScene keeps it cleared. Clicks start End only then.
+        if(other.tag == "Player" && _GameManager.CurrentState == GameState.InGame)
         {
             t_cot = true;
         }    

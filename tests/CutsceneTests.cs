@@ -162,8 +162,11 @@ public class CutsceneTests : GameTest
         var lift = Scripted<Cot_End>("Lift", 10);
         Engine.Step(0);
         Click(10, 0);
-        Engine.Run(13.4);
+        Engine.Run(3);
+        Click(10, 0);
+        Engine.Run(10.4);
         Assert.True(lift.asansor.activeSelf);
+        Assert.Equal(1, lift.Number);
         Assert.Null(Scene);
         Engine.Run(0.2);
         Assert.Equal("Mine_Meno", Scene);
