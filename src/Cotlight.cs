@@ -20,6 +20,7 @@ public class Cotlight : MonoBehaviour
     public Animator Playeranim;
     public Animator LightAnim;
     public GameObject DG;
+    bool t_Cot = true;
    
     void Start()
     {
@@ -38,7 +39,7 @@ public class Cotlight : MonoBehaviour
     }
     void OnMouseDown()
     {
-       if(Haveclic == true)
+       if(Haveclic == true && t_Cot == true)
         {
             StartCoroutine("CotLight2");
         }
@@ -60,6 +61,8 @@ public class Cotlight : MonoBehaviour
     }
     public IEnumerator CotLight2()
     {
+        // Cleared before the first yield, so a second click during the sequence is ignored.
+        t_Cot = false;
         Playeranim.Play("See");
         if (HaveSave == true)
         {

@@ -11,6 +11,7 @@ public class Cotplay : MonoBehaviour
     public int NumberSave;
     public bool HaveSave;
     public int Number;
+    bool t_Cot = true;
     GmaeManager _GameManager;
     Loop _loop;
     void Start()
@@ -21,11 +22,11 @@ public class Cotplay : MonoBehaviour
     }
 
     /// <summary>
-    /// No guard flag, so re-entry before the sequence ends starts a second copy sharing Number.
+    /// Cot_Radio clears t_Cot, so re-entry before the sequence ends starts no second copy.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if(other.tag == "Player")
+        if(other.tag == "Player" && t_Cot == true)
         {
             StartCoroutine("Cot_Radio");
         }
@@ -35,6 +36,7 @@ public class Cotplay : MonoBehaviour
     /// </summary>
     public IEnumerator Cot_Radio()
     {
+        t_Cot = false;
         Cot_Scene.SetActive(true);
         Cot_Scene_DB.SetActive(true);
         ShowTxt();

@@ -34,11 +34,11 @@ public class S_true : MonoBehaviour
    
     /// <summary>
     /// Needs a collider on this object for the mouse click to register; clicks are ignored unless
-    /// the player is inside the trigger.
+    /// the player is inside the trigger, and while the sequence holds play in InCotScene.
     /// </summary>
     void OnMouseDown()
     {
-         if(stayplayer == true)
+         if(stayplayer == true && _GameManager.CurrentState == GameState.InGame)
          {
             // Started by name, which only works because t is an IEnumerator on this component.
             StartCoroutine("t");
