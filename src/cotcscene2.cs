@@ -10,13 +10,13 @@ public class cotcscene2 : MonoBehaviour
     public AudioSource _seda;
     public bool fight;
     public GameObject btn;
-    private Player player1;
+    private Player _player;
 
     // Start is called before the first frame update
     void Start()
     {
         _gamemanager = FindObjectOfType<GmaeManager>();
-        player1 = FindObjectOfType<Player>();
+        _player = FindObjectOfType<Player>();
     }
 
     /// <summary>
