@@ -1,4 +1,3 @@
-using System.Security.AccessControl;
 using UnityEngine;
 
 /// <summary>

@@ -29,7 +29,7 @@ public class CotScene1 : MonoBehaviour
         StartCoroutine("CotScene");
         _GameManager = FindObjectOfType<GmaeManager>();
         _GameManager.GetState(GameState.InCotScene);
-        myaudiosurce = GetComponent<AudioSource>(); ;
+        myaudiosurce = GetComponent<AudioSource>();
     }
     public IEnumerator CotScene()
     {
