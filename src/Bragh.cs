@@ -43,7 +43,8 @@ public class Bragh : MonoBehaviour
 
     public IEnumerator BarghOn()
     {
-        // Cleared first so a second click during the wait cannot start the sequence twice.
+        // Cleared first, but OnTriggerStay2D sets it again while the player stays inside; the
+        // first run switches this object off at 2.5 s, which also ends a run clicked in between.
         t_cot = false;
         dastgire.SetActive(false);
         dastgire2.SetActive(true);
